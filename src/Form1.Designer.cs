@@ -86,6 +86,7 @@ namespace stock
             this.desktop_notifyIcon.Text = "股票桌面隐身软件";
             this.desktop_notifyIcon.Visible = true;
             this.desktop_notifyIcon.MouseClick += new System.Windows.Forms.MouseEventHandler(this.desktop_notifyIcon_MouseClick);
+            this.desktop_notifyIcon.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.desktop_notifyIcon_MouseDoubleClick);
             // 
             // contextMenuStrip1
             // 

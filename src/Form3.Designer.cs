@@ -102,7 +102,7 @@ namespace stock
             // 
             // pictureBox1
             // 
-            this.pictureBox1.Image = global::Properties.Resources.wechat;
+            this.pictureBox1.Image = global::stock.Properties.Resources.wechat;
             this.pictureBox1.Location = new System.Drawing.Point(287, 95);
             this.pictureBox1.Name = "pictureBox1";
             this.pictureBox1.Size = new System.Drawing.Size(94, 93);

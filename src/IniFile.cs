@@ -16,7 +16,7 @@ using System.Drawing;
 
 namespace stock
 {
-    class IniFile
+    class ini
     {
         private string strFilePath = Application.StartupPath + "\\FileConfig.ini";  //获取ini文件路径 
         /// <summary>
