@@ -441,7 +441,9 @@ namespace stock
 
         private void dataGridView1_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
-            this.clean_Zixuangu(sender, e);
+            // Posted, so the grid rebinds after the edit has ended; a rebind inside the edit makes
+            // Mono's grid commit the same edit again, without end.
+            this.BeginInvoke(new EventHandler(this.clean_Zixuangu), sender, e);
         }
 
         private void Form2_Shown(object sender, EventArgs e)
