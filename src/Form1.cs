@@ -365,11 +365,13 @@ namespace stock
 
                 try
                 {
-                    // ShowDialog blocks until the dialog closes. The timer is not restarted here;
-                    // that happens in Form1_Activated.
+                    // ShowDialog blocks until the dialog closes. Form1_Activated restarts the
+                    // timer; it is called here too, as Mono raises no Activated when the strip
+                    // is shown again.
                     if (form2.ShowDialog() == DialogResult.OK)
                     {                      
                         this.Show();
+                        this.Form1_Activated(this, EventArgs.Empty);
                     }
                 }
                 catch
@@ -388,6 +390,7 @@ namespace stock
                     if (form2.ShowDialog() == DialogResult.OK)
                     {
                         this.Show();
+                        this.Form1_Activated(this, EventArgs.Empty);
                     }
                 }
                 catch
