@@ -159,8 +159,9 @@ namespace stock
                 if (sIndex == "删除")
                 {
                     // Remove from the list before rebinding, so the grid and the ini file both
-                    // drop the row.
-                    upd.zixuangu.RemoveAt(e.RowIndex);          
+                    // drop the row. The binding source holds the same list and moves its position
+                    // back in range; Mono's grid fails on a position past the end.
+                    bindsource.RemoveAt(e.RowIndex);          
                     
                     bindsource.ResetBindings(true);
                     bindsource.DataSource = upd.zixuangu;
