@@ -44,7 +44,13 @@ namespace stock.Tests
         /// <summary>Runs a step on the forms' thread and waits for it.</summary>
         public T Do<T>(Func<T> step)
         {
-            T result = (T)pump.Invoke(step);
+            IAsyncResult done = pump.BeginInvoke(step);
+            if (!done.AsyncWaitHandle.WaitOne(30000))
+            {
+                throw new TimeoutException("the forms do not answer; open: " + string.Join(" | ",
+                    Application.OpenForms.Cast<Form>().Select(f => f.Text + " " + (f.GetType().Name == "MessageBoxForm" ? Field(f, "msgbox_text") : ""))));
+            }
+            T result = (T)pump.EndInvoke(done);
             Check();
             return result;
         }
@@ -122,6 +128,60 @@ namespace stock.Tests
             return Do(() => Application.OpenForms.Cast<Form>().Any(f => f.Visible && f.GetType().Name == "MessageBoxForm"));
         }
 
+        /// <summary>
+        /// Starts the strip as Program.Main does and opens 自选股列表 with a right click on ◆,
+        /// answering the trial message of the first open.
+        /// </summary>
+        public Form2 OpenList(out Form1 strip)
+        {
+            Form1 main = strip = Do(() => { Form1 f = new Form1(); f.Show(); return f; });
+            bool first = !Get<bool>(typeof(Form2), "first_showen");
+            Post(() => Call(main, "click_label1_MouseClick", main, Click(MouseButtons.Right)));
+            Form2 list = Wait<Form2>();
+            if (first)
+            {
+                Answer();
+            }
+            return list;
+        }
+
+        /// <summary>Types a code into 股票代码 and presses 添加.</summary>
+        public static void Add(Form2 list, string code)
+        {
+            Get<TextBox>(list, "textBox1").Text = code;
+            Get<Button>(list, "button1").PerformClick();
+        }
+
+        /// <summary>Edits a cell of the list as a user does: select, type, leave.</summary>
+        public static void Edit(Form2 list, int row, string column, string text)
+        {
+            DataGridView grid = Grid(list);
+            grid.CurrentCell = grid.Rows[row].Cells[column];
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = text;
+            grid.EndEdit();
+        }
+
+        /// <summary>Clicks the 删除 button of a row.</summary>
+        public static void Delete(Form2 list, int row)
+        {
+            DataGridView grid = Grid(list);
+            grid.CurrentCell = grid.Rows[row].Cells["del_it"];
+            Call(list, "dataGridView1_CellClick", grid, new DataGridViewCellEventArgs(grid.CurrentCell.ColumnIndex, row));
+        }
+
+        public static DataGridView Grid(Form2 list)
+        {
+            return Get<DataGridView>(list, "dataGridView1");
+        }
+
+        /// <summary>The list's rows as the grid shows them, one string a row.</summary>
+        public static string[] Rows(Form2 list, params string[] columns)
+        {
+            return Grid(list).Rows.Cast<DataGridViewRow>()
+                .Select(r => string.Join(" ", columns.Select(c => r.Cells[c].FormattedValue))).ToArray();
+        }
+
         public void Dispose()
         {
             try
@@ -143,6 +203,7 @@ namespace stock.Tests
             {
             }
             thread.Join(10000);
+            DeleteSavedFiles();
         }
 
         public static object Field(object target, string name)
@@ -197,10 +258,26 @@ namespace stock.Tests
             {
                 Registry.SetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\BACKBONE", "TryTimes", count.Value, RegistryValueKind.DWord);
             }
-            System.IO.File.Delete(Application.StartupPath + "/FileConfig.ini");
-            System.IO.File.Delete(Application.StartupPath + "/colorConfig.ini");
+            DeleteSavedFiles();
             Set(typeof(Form2), "first_showen", false);
             Form1.form2 = null;
+            Set(typeof(Form1), "nTime", 0u);
+            Set(typeof(Form1), "now_num", (short)0);
+        }
+
+        /// <summary>
+        /// The program keeps its INI files beside the exe that runs it (Application.StartupPath),
+        /// here the test host's folder: no test leaves them there.
+        /// </summary>
+        private static void DeleteSavedFiles()
+        {
+            System.IO.File.Delete(SavedFile("FileConfig.ini"));
+            System.IO.File.Delete(SavedFile("colorConfig.ini"));
+        }
+
+        public static string SavedFile(string name)
+        {
+            return Application.StartupPath + "/" + name;
         }
 
         public static int TrialCount()
