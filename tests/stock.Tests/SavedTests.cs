@@ -29,6 +29,7 @@ namespace stock.Tests
                     Ui.Edit(list, 1, "position_num", "200");
                     Ui.Delete(list, 2);
                 });
+                Assert.Equal(new[] { "sh600000", "sz000002" }, ui.Do(() => Ui.Rows(list, "code")));
                 ui.Do(() => list.Close());
 
                 Form1 next = ui.Do(() => { Form1 f = new Form1(); f.Show(); return f; });

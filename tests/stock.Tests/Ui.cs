@@ -247,8 +247,9 @@ namespace stock.Tests
         }
 
         /// <summary>
-        /// A machine as new: no saved list or colours, no registration and the given stored trial
-        /// count, in the tests' own folder and registry (test.runsettings).
+        /// A machine as new and the program as at its start: no saved list or colours, no
+        /// registration and the given stored trial count, in the tests' own folder and registry
+        /// (test.runsettings), and the forms' shared fields as they start.
         /// </summary>
         public static void Fresh(int? count = null)
         {
@@ -261,6 +262,7 @@ namespace stock.Tests
             DeleteSavedFiles();
             Set(typeof(Form2), "first_showen", false);
             Form1.form2 = null;
+            Form2.bindsource = new BindingSource();
             Set(typeof(Form1), "nTime", 0u);
             Set(typeof(Form1), "now_num", (short)0);
         }
@@ -288,9 +290,16 @@ namespace stock.Tests
         /// <summary>Form3 ends the whole process when it closes: the tests close it without that.</summary>
         public static void CloseForm3(Form3 form)
         {
-            MethodInfo handler = typeof(Form3).GetMethod("Form3_FormClosed", BindingFlags.Instance | BindingFlags.NonPublic);
-            form.FormClosed -= (FormClosedEventHandler)Delegate.CreateDelegate(typeof(FormClosedEventHandler), form, handler);
+            Unhook(form, "FormClosed", "Form3_FormClosed");
             form.Close();
+        }
+
+        /// <summary>Takes a form's own handler off one of its events, as a host that never raises it.</summary>
+        public static void Unhook(Form form, string name, string handler)
+        {
+            EventInfo e = typeof(Form).GetEvent(name);
+            MethodInfo method = form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic);
+            e.RemoveEventHandler(form, Delegate.CreateDelegate(e.EventHandlerType, form, method));
         }
     }
 }
