@@ -98,16 +98,14 @@ namespace stock.Tests
         public T Wait<T>() where T : Form
         {
             T found = null;
-            Until(() => (found = Open<T>()) != null, typeof(T).Name);
+            Until(() => (found = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible)) != null, typeof(T).Name);
             return found;
         }
 
-        private static T Open<T>() where T : Form
-        {
-            return Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-        }
-
-        /// <summary>Waits for a message box, answers it and returns its text.</summary>
+        /// <summary>
+        /// Waits for a message box, answers it and returns its text (Mono's message box form keeps
+        /// it in msgbox_text).
+        /// </summary>
         public string Answer(DialogResult answer = DialogResult.OK)
         {
             Form box = null;
@@ -184,24 +182,19 @@ namespace stock.Tests
 
         public void Dispose()
         {
-            try
+            pump.BeginInvoke((Action)(() =>
             {
-                pump.BeginInvoke((Action)(() =>
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
                 {
-                    foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                    if (form is Form3)
                     {
-                        if (form is Form3)
-                        {
-                            CloseForm3((Form3)form);
-                        }
-                        form.Dispose();
+                        // Form3 ends the whole process when it closes.
+                        Unhook(form, "FormClosed", "Form3_FormClosed");
                     }
-                    stop = true;
-                }));
-            }
-            catch (InvalidOperationException)
-            {
-            }
+                    form.Dispose();
+                }
+                stop = true;
+            }));
             thread.Join(10000);
             DeleteSavedFiles();
         }
@@ -285,13 +278,6 @@ namespace stock.Tests
         public static int TrialCount()
         {
             return (int)Registry.GetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\BACKBONE", "TryTimes", -1);
-        }
-
-        /// <summary>Form3 ends the whole process when it closes: the tests close it without that.</summary>
-        public static void CloseForm3(Form3 form)
-        {
-            Unhook(form, "FormClosed", "Form3_FormClosed");
-            form.Close();
         }
 
         /// <summary>Takes a form's own handler off one of its events, as a host that never raises it.</summary>
