@@ -32,7 +32,7 @@ namespace stock.Tests
                 Assert.Equal(new[] { "sh600000", "sz000002" }, ui.Do(() => Ui.Rows(list, "code")));
                 ui.Do(() => list.Close());
 
-                Form1 next = ui.Do(() => { Form1 f = new Form1(); f.Show(); return f; });
+                Form1 next = ui.Show<Form1>();
                 Assert.Equal(new[] { "sh600000 8.1 7.2 0 0", "sz000002 0 0 30.5 200" }, ui.Do(() => next.INI_INFO.zixuangu
                     .Select(i => i.G_CODE + " " + i.G_SET_MAX_VALUE + " " + i.G_SET_MIN_VALUE + " " + i.G_COST_PRICE + " " + i.G_POSITION_NUM)
                     .ToArray()));
@@ -94,7 +94,7 @@ namespace stock.Tests
                 }
                 using (Ui ui = new Ui())
                 {
-                    Form1 strip = ui.Do(() => { Form1 f = new Form1(); f.Show(); return f; });
+                    Form1 strip = ui.Show<Form1>();
                     ui.Do(() =>
                     {
                         Assert.Empty(strip.INI_INFO.zixuangu);

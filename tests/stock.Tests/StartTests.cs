@@ -12,7 +12,7 @@ namespace stock.Tests
             Ui.Fresh();
             using (Ui ui = new Ui())
             {
-                Form1 strip = ui.Do(() => { Form1 f = new Form1(); f.Show(); return f; });
+                Form1 strip = ui.Show<Form1>();
                 ui.Do(() =>
                 {
                     Assert.Equal("◆", Ui.Get<Label>(strip, "click_label1").Text);
@@ -32,7 +32,7 @@ namespace stock.Tests
             Ui.Fresh();
             using (Ui ui = new Ui())
             {
-                Form1 strip = ui.Do(() => { Form1 f = new Form1(); f.Show(); return f; });
+                Form1 strip = ui.Show<Form1>();
                 ui.Post(() => Ui.Call(strip, "click_label1_MouseClick", strip, Ui.Click(MouseButtons.Right)));
                 Form2 list = ui.Wait<Form2>();
                 Assert.Equal("您还可以试用10次！", ui.Answer());
@@ -71,7 +71,7 @@ namespace stock.Tests
             Ui.Fresh();
             using (Ui ui = new Ui())
             {
-                Form3 register = ui.Do(() => { Form3 f = new Form3(); f.Show(); return f; });
+                Form3 register = ui.Show<Form3>();
                 ui.Do(() =>
                 {
                     Assert.NotEmpty(Ui.Get<TextBox>(register, "machine_textBox").Text);

@@ -60,6 +60,12 @@ namespace stock.Tests
             Do(() => { step(); return 0; });
         }
 
+        /// <summary>Opens a new form of the program's, as Program.Main opens the strip.</summary>
+        public T Show<T>() where T : Form, new()
+        {
+            return Do(() => { T form = new T(); form.Show(); return form; });
+        }
+
         /// <summary>Starts a step that waits on a dialog, without waiting for it.</summary>
         public void Post(Action step)
         {
@@ -132,7 +138,7 @@ namespace stock.Tests
         /// </summary>
         public Form2 OpenList(out Form1 strip)
         {
-            Form1 main = strip = Do(() => { Form1 f = new Form1(); f.Show(); return f; });
+            Form1 main = strip = Show<Form1>();
             bool first = !Get<bool>(typeof(Form2), "first_showen");
             Post(() => Call(main, "click_label1_MouseClick", main, Click(MouseButtons.Right)));
             Form2 list = Wait<Form2>();
