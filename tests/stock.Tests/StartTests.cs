@@ -57,7 +57,7 @@ namespace stock.Tests
             using (Ui ui = new Ui())
             {
                 ui.Post(() => new Form2 { upd = new updata() }.ShowDialog());
-                Form2 list = ui.Wait<Form2>();
+                ui.Wait<Form2>();
                 Assert.Equal("您还可以试用0次！", ui.Answer());
                 Assert.Equal("试用次数已到！您是否需要注册？", ui.Answer(DialogResult.Yes));
                 ui.Wait<Form3>();
