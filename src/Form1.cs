@@ -323,6 +323,7 @@ namespace stock
         }
         private void outToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            this.desktop_notifyIcon.Visible = false;
             Environment.Exit(0);
         }
         private void desktop_notifyIcon_MouseDoubleClick(object sender, MouseEventArgs e)
