@@ -35,6 +35,10 @@ namespace stock
                 Stream ReceiveStream = result.GetResponseStream();
                 string str = "";
                 Byte[] read = new Byte[1024];
+                // One decoder for the whole body keeps a character whose two bytes fall in two
+                // chunks whole.
+                System.Text.Decoder gbk = System.Text.Encoding.GetEncoding("GBK").GetDecoder();
+                Char[] text = new Char[read.Length + 1];
                 while (true)
                 {
                     int len = ReceiveStream.Read(read, 0, read.Length);
@@ -42,7 +46,7 @@ namespace stock
                     { break; }
                     // The body is read in 1024-byte chunks and decoded as GBK, so stock names in
                     // Chinese come out readable.
-                    str += System.Text.Encoding.GetEncoding("GBK").GetString(read, 0, len);
+                    str += new string(text, 0, gbk.GetChars(read, 0, len, text, 0));
                 }
                 Info[] st = new Info[stock_code.Length];
                 // Response lines are matched to codes by position, so line i must belong to

@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -74,6 +75,11 @@ namespace stock.Tests
                 Market.Open("8.25");
                 Press(ui, list, "REFLASH_BUTTON");
                 Assert.Equal(new[] { "sh600000 浦发银行 8.25 10% 0.75" }, ui.Do(() => Ui.Rows(list, quote)));
+
+                // An answer read in several chunks keeps a name whose bytes two chunks share.
+                ui.Do(() => Array.ForEach(Market.More, share => Ui.Add(list, share.Split(' ')[0])));
+                Press(ui, list, "REFLASH_BUTTON");
+                Assert.Equal("sz000001 平安银行 11.32 -1.57% -0.18", ui.Do(() => Ui.Rows(list, quote).Last()));
             }
         }
 
