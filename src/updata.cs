@@ -16,8 +16,9 @@ namespace stock
         public void updata_data()  //大盘数据更新
         {
             StockHttpClient http_data=new StockHttpClient();
-            http_data.Get_http_stock(new string[] { "sh600742" ,"sh600742" });
-            WatchList.Add(new Info());                           //大盘数据
+            Info[] infotemp = http_data.Get_http_stock(new string[] { "sh600742" ,"sh600742" });
+            if (infotemp != null)
+                WatchList.Add(infotemp[0]);                         //大盘数据
         }
         public void updata_data(string code)  //添加股票数据
         {

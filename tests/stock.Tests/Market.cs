@@ -39,7 +39,7 @@ namespace stock.Tests
 
         /// <summary>
         /// The shares it knows, read again on every request: sh600000 at the given price,
-        /// sz000002 at 9.45, sh600036 at 34.86 and More.
+        /// sz000002 at 9.45, sh600036 at 34.86, sh600742 at 8.75 and More.
         /// </summary>
         public static void Open(string sh600000 = "7.65")
         {
@@ -48,6 +48,7 @@ namespace stock.Tests
                 "sh600000 浦发银行 7.50 " + sh600000,
                 "sz000002 万科A 9.80 9.45",
                 "sh600036 招商银行 35.20 34.86",
+                "sh600742 一汽富维 8.60 8.75",
             }.Concat(More), Encoding.UTF8);
         }
 

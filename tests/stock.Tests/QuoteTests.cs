@@ -80,6 +80,10 @@ namespace stock.Tests
                 ui.Do(() => Array.ForEach(Market.More, share => Ui.Add(list, share.Split(' ')[0])));
                 Press(ui, list, "REFLASH_BUTTON");
                 Assert.Equal("sz000001 平安银行 11.32 -1.57% -0.18", ui.Do(() => Ui.Rows(list, quote).Last()));
+
+                // The market update keeps the quote that it fetched.
+                ui.Do(() => list.upd.updata_data());
+                Assert.Equal("sh600742 一汽富维", ui.Do(() => list.upd.zixuangu.Last().G_CODE + " " + list.upd.zixuangu.Last().G_NAME));
             }
         }
 
