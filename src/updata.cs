@@ -79,10 +79,9 @@ namespace stock
                         // Example: cost 10.00, now 11.50 and position 200 give (11.50 - 10.00) *
                         // 200 = 300.00.
                         this.WatchList[i].G_TOTAL_INCREASE_VALUE = (this.WatchList[i].G_NOW_PRICE - this.WatchList[i].G_COST_PRICE) * this.WatchList[i].G_POSITION_NUM;
-                        // The ratio is rounded to two decimals before scaling, so the rate moves
-                        // in whole-percent steps. A ratio of 0.15 becomes 15.00%, and a ratio of
-                        // 0.1234 shows as 12.00%.
-                        decimal num = Decimal.Parse(((this.WatchList[i].G_NOW_PRICE - this.WatchList[i].G_COST_PRICE) / this.WatchList[i].G_COST_PRICE).ToString("0.00")) * 100;
+                        // The ratio is scaled to percent, then rounded to two decimals: a ratio of
+                        // 0.15 becomes 15.00%, and a ratio of 0.1234 shows as 12.34%.
+                        decimal num = Decimal.Parse(((this.WatchList[i].G_NOW_PRICE - this.WatchList[i].G_COST_PRICE) / this.WatchList[i].G_COST_PRICE * 100).ToString("0.00"));
                         // A negative position flips the rate's sign, matching the amount above,
                         // which flips through the multiplication. Cost 10, now 9 and position -100
                         // give an amount of 100 and a rate of 10.00%.

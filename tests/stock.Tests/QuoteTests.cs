@@ -128,7 +128,7 @@ namespace stock.Tests
                     Ui.Edit(list, 2, "cost_price", "30");
                 });
                 Press(ui, list, "REFLASH_BUTTON");
-                Assert.Equal(new[] { "sh600000 65.00 9.00%", "sz000002 55.00 6.00%", "sh600036 0 0%" },
+                Assert.Equal(new[] { "sh600000 65.00 9.29%", "sz000002 55.00 5.50%", "sh600036 0 0%" },
                     ui.Do(() => Ui.Rows(list, "code", "total_increase_value", "total_increase_rate")));
             }
         }
