@@ -254,7 +254,6 @@ namespace stock
             this.set_base_price.Resizable = System.Windows.Forms.DataGridViewTriState.False;
             this.set_base_price.ToolTipText = "输入期望价格";
             this.set_base_price.Width = 80;
-            this.set_base_price.DataGridView.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView1_CellValueChanged);
             // 
             // del_it
             // 
