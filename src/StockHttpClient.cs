@@ -48,6 +48,7 @@ namespace stock
                     // Chinese come out readable.
                     str += new string(text, 0, gbk.GetChars(read, 0, len, text, 0));
                 }
+                result.Close();
                 Info[] st = new Info[stock_code.Length];
                 // Response lines are matched to codes by position, so line i must belong to
                 // stock_code[i]. The first unparsable line abandons the whole batch with null.

@@ -6,9 +6,7 @@
  *   var hq_str_s_CODE="NAME,PRICE,CHANGE,PERCENT,VOLUME,AMOUNT";
  * in GBK, computed from the data file named by the first argument (quotes.txt beside this file),
  * which it reads again on every request. A code the file lacks gets the same line with
- * nothing between the quotes. An answer has no Content-Length: it ends where the server closes the
- * connection, so that Mono's client frees the connection once the body is read, though the
- * program never closes its responses (with a length, a third request waits for a free one).
+ * nothing between the quotes. Each connection is closed after its answer.
  */
 using System;
 using System.Collections.Generic;
@@ -63,7 +61,8 @@ namespace stock.stubs
             {
             }
             byte[] body = Encoding.GetEncoding("GBK").GetBytes(answer(request_line));
-            byte[] head = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Type: text/plain; charset=GBK\r\nConnection: close\r\n\r\n");
+            byte[] head = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Type: text/plain; charset=GBK\r\n" +
+                "Content-Length: " + body.Length + "\r\nConnection: close\r\n\r\n");
             stream.Write(head, 0, head.Length);
             stream.Write(body, 0, body.Length);
         }
