@@ -35,8 +35,6 @@ namespace stock
                 Stream ReceiveStream = result.GetResponseStream();
                 string str = "";
                 Byte[] read = new Byte[1024];
-                // One decoder for the whole body keeps a character whose two bytes fall in two
-                // chunks whole.
                 System.Text.Decoder gbk = System.Text.Encoding.GetEncoding("GBK").GetDecoder();
                 Char[] text = new Char[read.Length + 1];
                 while (true)
@@ -46,6 +44,7 @@ namespace stock
                     { break; }
                     // The body is read in 1024-byte chunks and decoded as GBK, so stock names in
                     // Chinese come out readable.
+                    // One decoder for the whole body keeps a character split by two chunks whole.
                     str += new string(text, 0, gbk.GetChars(read, 0, len, text, 0));
                 }
                 result.Close();
