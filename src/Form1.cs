@@ -48,10 +48,10 @@ namespace stock
             //1.调用ini方法读取数据
             ini ini_file = new ini();
             List<Info> LIST = ini_file.read_ini_file();
-            // If the file gives nothing back, zixuangu is left at the default from updata.
+            // If the file gives nothing back, WatchList is left at the default from updata.
             if (LIST != null)
             {
-                INI_INFO.zixuangu = ini_file.read_ini_file();
+                INI_INFO.WatchList = ini_file.read_ini_file();
             }
             // Index 0 is the default colour, 1 is the colour used at the upper limit and 2 the
             // colour used at the lower limit. This order matches what ShowDesktop copies into
@@ -187,18 +187,18 @@ namespace stock
             if (++nTime > 5)
             {
                 nTime = 0;
-                if ((INI_INFO != null) && (INI_INFO.zixuangu.Count > 0))
+                if ((INI_INFO != null) && (INI_INFO.WatchList.Count > 0))
                 {
                     if (INI_INFO.Once_Flash_Act())
                     {
-                        for (short i = 0; i < INI_INFO.zixuangu.Count; i++)
+                        for (short i = 0; i < INI_INFO.WatchList.Count; i++)
                         {
-                            if (INI_INFO.zixuangu[i].G_IS_CHECK)
+                            if (INI_INFO.WatchList[i].G_IS_CHECK)
                             {
                                 // This collects the checked shares in list order. The index of a
                                 // share here is what now_num counts through, so unchecked shares
                                 // are never shown.
-                                gg[hight_low_num] = INI_INFO.zixuangu[i];
+                                gg[hight_low_num] = INI_INFO.WatchList[i];
                                 tip += gg[hight_low_num].G_CODE + gg[hight_low_num].G_NAME+
                                        "  最新：" + gg[hight_low_num].G_NOW_PRICE + 
                                        " 涨幅：" + gg[hight_low_num].G_INCREASE_RATE+

@@ -40,7 +40,7 @@ namespace stock
 
             if (this.dataGridView1.Rows.Count > 0)
             {
-                // Grid row index is used directly as the index into zixuangu, so the rows must
+                // Grid row index is used directly as the index into WatchList, so the rows must
                 // stay in list order.
                 for (int row = 0; row < this.dataGridView1.Rows.Count; row++)
                 {
@@ -49,10 +49,10 @@ namespace stock
                     {
                         // Only sets the flag for checked rows. Rows left unchecked keep whatever
                         // G_IS_CHECK already held.
-                        upd.zixuangu[row].G_IS_CHECK = true;
+                        upd.WatchList[row].G_IS_CHECK = true;
 
                         bindsource.ResetBindings(true);
-                        bindsource.DataSource = upd.zixuangu;
+                        bindsource.DataSource = upd.WatchList;
                         this.dataGridView1.DataSource = bindsource;
                     }
                 }
@@ -99,14 +99,14 @@ namespace stock
 
 
             bindsource.ResetBindings(true);
-            bindsource.DataSource = upd.zixuangu;
+            bindsource.DataSource = upd.WatchList;
             this.dataGridView1.DataSource = bindsource;
  
             if (this.ii == null)
             {
                 this.ii = new ini();
             }
-            this.ii.write_ini_file(upd.zixuangu);          
+            this.ii.write_ini_file(upd.WatchList);          
         }
 
         /// <summary>
@@ -118,13 +118,13 @@ namespace stock
             if (upd != null)
             {
                 bindsource.ResetBindings(true);
-                bindsource.DataSource = upd.zixuangu;
+                bindsource.DataSource = upd.WatchList;
                 this.dataGridView1.DataSource = bindsource;
                 if (this.ii == null)
                 {
                     this.ii = new ini();
                 }
-                this.ii.write_ini_file(upd.zixuangu);    
+                this.ii.write_ini_file(upd.WatchList);    
             }
         }
         private void Form2_Load(object sender, EventArgs e)
@@ -136,12 +136,12 @@ namespace stock
 
             // Refresh prices once before binding, so the first paint shows current data rather
             // than stored values.
-            if ((upd.zixuangu != null) && (upd.zixuangu.Count != 0))
+            if ((upd.WatchList != null) && (upd.WatchList.Count != 0))
             {          
                 upd.Once_Flash_Act();
              
                 bindsource.ResetBindings(true);
-                bindsource.DataSource = upd.zixuangu;
+                bindsource.DataSource = upd.WatchList;
                 this.dataGridView1.DataSource = bindsource;
             }   
         }
@@ -164,14 +164,14 @@ namespace stock
                     bindsource.RemoveAt(e.RowIndex);          
                     
                     bindsource.ResetBindings(true);
-                    bindsource.DataSource = upd.zixuangu;
+                    bindsource.DataSource = upd.WatchList;
                     this.dataGridView1.DataSource = bindsource;
 
                     if (this.ii == null)
                     {
                         this.ii = new ini();
                     }
-                    this.ii.write_ini_file(upd.zixuangu);            
+                    this.ii.write_ini_file(upd.WatchList);            
                 }
             }
             catch
@@ -182,14 +182,14 @@ namespace stock
 
         private void REFLASH_BUTTON_Click(object sender, EventArgs e)
         {          
-            if (upd.zixuangu != null)
+            if (upd.WatchList != null)
             {
-                if (upd.zixuangu.Count != 0)
+                if (upd.WatchList.Count != 0)
                 {
                     upd.Once_Flash_Act();
                    
                     bindsource.ResetBindings(true);
-                    bindsource.DataSource = upd.zixuangu;
+                    bindsource.DataSource = upd.WatchList;
                     this.dataGridView1.DataSource = bindsource;      
                 }
                 else
@@ -206,14 +206,14 @@ namespace stock
 
         private void auto_reflash_button_Click(object sender, EventArgs e)
         {
-            if (upd.zixuangu == null)
+            if (upd.WatchList == null)
             {
                 return;
             }
 
             // While auto refresh is running, the interval box is disabled so the interval cannot
             // change mid-cycle.
-            if (upd.zixuangu.Count != 0)
+            if (upd.WatchList.Count != 0)
             {
                 if (auto_ref_flag == false)
                 {
@@ -267,7 +267,7 @@ namespace stock
                 if (ret)
                 {
                     bindsource.ResetBindings(true);
-                    bindsource.DataSource = upd.zixuangu;
+                    bindsource.DataSource = upd.WatchList;
                     this.dataGridView1.DataSource = bindsource;
                 }
                 else

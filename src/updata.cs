@@ -12,7 +12,6 @@ namespace stock
     public class updata
     {
         public List<Info> WatchList = new List<Info>();
-        public List<Info> zixuangu { get { return WatchList; } set { WatchList = value; } }
         public void updata_data()  //大盘数据更新
         {
             StockHttpClient http_data=new StockHttpClient();

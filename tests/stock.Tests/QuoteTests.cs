@@ -83,7 +83,7 @@ namespace stock.Tests
 
                 // The market update keeps the quote that it fetched.
                 ui.Do(() => list.upd.updata_data());
-                Assert.Equal("sh600742 一汽富维", ui.Do(() => list.upd.zixuangu.Last().G_CODE + " " + list.upd.zixuangu.Last().G_NAME));
+                Assert.Equal("sh600742 一汽富维", ui.Do(() => list.upd.WatchList.Last().G_CODE + " " + list.upd.WatchList.Last().G_NAME));
             }
         }
 
