@@ -13,14 +13,14 @@ namespace stock
         /// </summary>
         private Point mouseOff;//鼠标移动位置变量
         private bool leftFlag;//标签是否为左键
-        public updata INI_INFO = new updata();
+        public updata upd = new updata();
         public static Form2 form2;
         public Color[] Font_Color = new Color[3];
         /// <summary>
         /// This holds the checked shares of the current refresh, indexed from 0 up to the count of
         /// checked shares.
         /// </summary>
-        Info[] gg = new Info[100];
+        Info[] check_info = new Info[100];
         /// <summary>
         /// These counters are static, so they are shared by every Form1 instance and keep their
         /// values between ticks.
@@ -51,7 +51,7 @@ namespace stock
             // If the file gives nothing back, WatchList is left at the default from updata.
             if (LIST != null)
             {
-                INI_INFO.WatchList = ini_file.read_ini_file();
+                upd.WatchList = ini_file.read_ini_file();
             }
             // Index 0 is the default colour, 1 is the colour used at the upper limit and 2 the
             // colour used at the lower limit. This order matches what ShowDesktop copies into
@@ -114,7 +114,7 @@ namespace stock
         }
         private void reflash_timer_main_Tick(object sender, EventArgs e)
         {
-            short hight_low_num = 0;
+            short check_num = 0;
             string tip = "";
             // The tray icon mode is set on the previous data refresh: 0 means no limit was
             // reached, 1 a lower limit, 2 an upper limit and 3 both. This timer runs every 500 ms,
@@ -187,43 +187,43 @@ namespace stock
             if (++nTime > 5)
             {
                 nTime = 0;
-                if ((INI_INFO != null) && (INI_INFO.WatchList.Count > 0))
+                if ((upd != null) && (upd.WatchList.Count > 0))
                 {
-                    if (INI_INFO.Once_Flash_Act())
+                    if (upd.Once_Flash_Act())
                     {
-                        for (short i = 0; i < INI_INFO.WatchList.Count; i++)
+                        for (short i = 0; i < upd.WatchList.Count; i++)
                         {
-                            if (INI_INFO.WatchList[i].G_IS_CHECK)
+                            if (upd.WatchList[i].G_IS_CHECK)
                             {
                                 // This collects the checked shares in list order. The index of a
                                 // share here is what now_num counts through, so unchecked shares
                                 // are never shown.
-                                gg[hight_low_num] = INI_INFO.WatchList[i];
-                                tip += gg[hight_low_num].G_CODE + gg[hight_low_num].G_NAME+
-                                       "  最新：" + gg[hight_low_num].G_NOW_PRICE + 
-                                       " 涨幅：" + gg[hight_low_num].G_INCREASE_RATE+
-                                       " 涨跌：" + gg[hight_low_num].G_INCREASE_VALUE + "\r\n";
-                                hight_low_num++;
+                                check_info[check_num] = upd.WatchList[i];
+                                tip += check_info[check_num].G_CODE + check_info[check_num].G_NAME+
+                                       "  最新：" + check_info[check_num].G_NOW_PRICE + 
+                                       " 涨幅：" + check_info[check_num].G_INCREASE_RATE+
+                                       " 涨跌：" + check_info[check_num].G_INCREASE_VALUE + "\r\n";
+                                check_num++;
                             }
                         }
                         // This wraps back to the first checked share once the cycle passes the
                         // end. It also covers the case where the checked list got shorter since
                         // the last refresh.
-                        if (now_num >= hight_low_num)
+                        if (now_num >= check_num)
                         {
                             now_num = 0;
                         }
-                        if (gg[now_num] != null)
+                        if (check_info[now_num] != null)
                         {
                             // A limit of 0 or less counts as not set. The upper limit is tested
                             // first, so if both limits are met the share is shown in the up
                             // colour.
-                            if (gg[now_num].G_NOW_PRICE >= gg[now_num].G_SET_MAX_VALUE && gg[now_num].G_SET_MAX_VALUE > 0)
+                            if (check_info[now_num].G_NOW_PRICE >= check_info[now_num].G_SET_MAX_VALUE && check_info[now_num].G_SET_MAX_VALUE > 0)
                             {
                                 this.click_label1.ForeColor = form2.font_color_up;
                                 this.display_lable.ForeColor = form2.font_color_up;
                             }
-                            else if (gg[now_num].G_NOW_PRICE <= gg[now_num].G_SET_MIN_VALUE && gg[now_num].G_SET_MIN_VALUE > 0)
+                            else if (check_info[now_num].G_NOW_PRICE <= check_info[now_num].G_SET_MIN_VALUE && check_info[now_num].G_SET_MIN_VALUE > 0)
                             {
                                 this.click_label1.ForeColor = form2.font_color_down;
                                 this.display_lable.ForeColor = form2.font_color_down;
@@ -238,17 +238,17 @@ namespace stock
                             String desp_min = " ";
                             // This scans every checked share, not only the one on display, so the
                             // tray tooltip lists every share that is at or past a limit.
-                            for (short j = 0; j < hight_low_num; j++)
+                            for (short j = 0; j < check_num; j++)
                             {
-                                if ((gg[j].G_SET_MAX_VALUE != 0) && (gg[j].G_NOW_PRICE >= gg[j].G_SET_MAX_VALUE))
+                                if ((check_info[j].G_SET_MAX_VALUE != 0) && (check_info[j].G_NOW_PRICE >= check_info[j].G_SET_MAX_VALUE))
                                 {
-                                    desp_max += gg[j].G_NAME;
+                                    desp_max += check_info[j].G_NAME;
                                     desp_max += " ";
                                     up_flag = true;
                                 }
-                                if ((gg[j].G_SET_MIN_VALUE != 0) && (gg[j].G_NOW_PRICE <= gg[j].G_SET_MIN_VALUE))
+                                if ((check_info[j].G_SET_MIN_VALUE != 0) && (check_info[j].G_NOW_PRICE <= check_info[j].G_SET_MIN_VALUE))
                                 {
-                                    desp_min += gg[j].G_NAME;
+                                    desp_min += check_info[j].G_NAME;
                                     desp_min += " ";
                                     down_flag = true;
                                 }                            
@@ -284,20 +284,20 @@ namespace stock
                             }
                             //=================以上是icon工作部分================
 
-                            this.display_lable.Text = gg[now_num].G_CODE + "：" + gg[now_num].G_NOW_PRICE + 
-                                                      "(" + gg[now_num].G_INCREASE_RATE +
-                                                      "  " + gg[now_num].G_INCREASE_VALUE + ")";
-                            this.dis_msg_tip.SetToolTip(this.display_lable, gg[now_num].G_CODE + gg[now_num].G_NAME +
-                                       "  最新：" + gg[now_num].G_NOW_PRICE +
-                                       " 涨幅：" + gg[now_num].G_INCREASE_RATE +
-                                       " 涨跌：" + gg[now_num].G_INCREASE_VALUE);
+                            this.display_lable.Text = check_info[now_num].G_CODE + "：" + check_info[now_num].G_NOW_PRICE + 
+                                                      "(" + check_info[now_num].G_INCREASE_RATE +
+                                                      "  " + check_info[now_num].G_INCREASE_VALUE + ")";
+                            this.dis_msg_tip.SetToolTip(this.display_lable, check_info[now_num].G_CODE + check_info[now_num].G_NAME +
+                                       "  最新：" + check_info[now_num].G_NOW_PRICE +
+                                       " 涨幅：" + check_info[now_num].G_INCREASE_RATE +
+                                       " 涨跌：" + check_info[now_num].G_INCREASE_VALUE);
                             this.show_toolTip1.SetToolTip(this.click_label1, tip);
-                        }// if (gg[now_num] != null)
+                        }// if (check_info[now_num] != null)
                         // This advances to the next share after the current one has been drawn.
                         // The next refresh shows the next checked share, and line 181 wraps the
                         // index back to the start.
                         now_num++;
-                    }// if (INI_INFO.Once_Flash_Act())
+                    }// if (upd.Once_Flash_Act())
                     
                 }
             }//控制秒级别刷新
@@ -311,9 +311,9 @@ namespace stock
         private void Form1_Activated(object sender, EventArgs e)
         {
             this.BringToFront();
-            if (form2 != null && INI_INFO != null)
+            if (form2 != null && upd != null)
             {
-                INI_INFO = form2.upd;
+                upd = form2.upd;
                 if (form2.DialogResult == System.Windows.Forms.DialogResult.OK)
                 {
                     reflash_timer_main.Enabled = true;
@@ -355,8 +355,8 @@ namespace stock
                 form2.Activate();
                 this.Hide();
                 // The dialog receives this instance's list object, so the edits and the data
-                // refresh both work on what INI_INFO points to.
-                form2.upd = this.INI_INFO;
+                // refresh both work on what upd points to.
+                form2.upd = this.upd;
                 if (this.Font_Color != null)
                 {
                     form2.font_color_default = Font_Color[0];
@@ -381,7 +381,7 @@ namespace stock
             else
             {
                 this.reflash_timer_main.Enabled = false;
-                form2.upd = this.INI_INFO;
+                form2.upd = this.upd;
                 // This restores a dialog that was minimised before showing it again.
                 form2.WindowState = FormWindowState.Normal;
                 form2.Activate();

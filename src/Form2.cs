@@ -23,7 +23,7 @@ namespace stock
         /// </summary>
         private string backboneAddress = "HKEY_LOCAL_MACHINE\\SOFTWARE\\BACKBONE";
 
-        private ini ii;
+        private ini ini_file;
 
         public Form2()
         {
@@ -102,11 +102,11 @@ namespace stock
             bindsource.DataSource = upd.WatchList;
             this.dataGridView1.DataSource = bindsource;
  
-            if (this.ii == null)
+            if (this.ini_file == null)
             {
-                this.ii = new ini();
+                this.ini_file = new ini();
             }
-            this.ii.write_ini_file(upd.WatchList);          
+            this.ini_file.write_ini_file(upd.WatchList);          
         }
 
         /// <summary>
@@ -120,11 +120,11 @@ namespace stock
                 bindsource.ResetBindings(true);
                 bindsource.DataSource = upd.WatchList;
                 this.dataGridView1.DataSource = bindsource;
-                if (this.ii == null)
+                if (this.ini_file == null)
                 {
-                    this.ii = new ini();
+                    this.ini_file = new ini();
                 }
-                this.ii.write_ini_file(upd.WatchList);    
+                this.ini_file.write_ini_file(upd.WatchList);    
             }
         }
         private void Form2_Load(object sender, EventArgs e)
@@ -167,11 +167,11 @@ namespace stock
                     bindsource.DataSource = upd.WatchList;
                     this.dataGridView1.DataSource = bindsource;
 
-                    if (this.ii == null)
+                    if (this.ini_file == null)
                     {
-                        this.ii = new ini();
+                        this.ini_file = new ini();
                     }
-                    this.ii.write_ini_file(upd.WatchList);            
+                    this.ini_file.write_ini_file(upd.WatchList);            
                 }
             }
             catch
@@ -292,9 +292,9 @@ namespace stock
                 this.font_color_default = colorDialog1.Color;
                 this.label3.ForeColor = colorDialog1.Color;
 
-                if (this.ii == null)
+                if (this.ini_file == null)
                 {
-                    this.ii = new ini();
+                    this.ini_file = new ini();
                 }
 
                 // All three colours are always written together, in the order default, up, down,
@@ -303,7 +303,7 @@ namespace stock
                 buf[0] = this.font_color_default;
                 buf[1] = this.font_color_up;
                 buf[2] = this.font_color_down;
-                this.ii.write_color_ini_file(buf); 
+                this.ini_file.write_color_ini_file(buf); 
             }
             else
             {
@@ -322,16 +322,16 @@ namespace stock
                 this.font_color_up = colorDialog1.Color;
                 this.label4.ForeColor = colorDialog1.Color;
 
-                if (this.ii == null)
+                if (this.ini_file == null)
                 {
-                    this.ii = new ini();
+                    this.ini_file = new ini();
                 }
 
                 System.Drawing.Color[] buf = new System.Drawing.Color[3];
                 buf[0] = this.font_color_default;
                 buf[1] = this.font_color_up;
                 buf[2] = this.font_color_down;
-                this.ii.write_color_ini_file(buf); 
+                this.ini_file.write_color_ini_file(buf); 
  
             }
             else
@@ -348,16 +348,16 @@ namespace stock
                 this.font_color_down = colorDialog1.Color;
                 this.label5.ForeColor = colorDialog1.Color;
 
-                if (this.ii == null)
+                if (this.ini_file == null)
                 {
-                    this.ii = new ini();
+                    this.ini_file = new ini();
                 }
 
                 System.Drawing.Color[] buf = new System.Drawing.Color[3];
                 buf[0] = this.font_color_default;
                 buf[1] = this.font_color_up;
                 buf[2] = this.font_color_down;
-                this.ii.write_color_ini_file(buf); 
+                this.ini_file.write_color_ini_file(buf); 
             }
             else
             {

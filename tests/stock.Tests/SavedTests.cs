@@ -33,7 +33,7 @@ namespace stock.Tests
                 ui.Do(() => list.Close());
 
                 Form1 next = ui.Show<Form1>();
-                Assert.Equal(new[] { "sh600000 8.1 7.2 0 0", "sz000002 0 0 30.5 200" }, ui.Do(() => next.INI_INFO.WatchList
+                Assert.Equal(new[] { "sh600000 8.1 7.2 0 0", "sz000002 0 0 30.5 200" }, ui.Do(() => next.upd.WatchList
                     .Select(i => i.G_CODE + " " + i.G_SET_MAX_VALUE + " " + i.G_SET_MIN_VALUE + " " + i.G_COST_PRICE + " " + i.G_POSITION_NUM)
                     .ToArray()));
             }
@@ -97,7 +97,7 @@ namespace stock.Tests
                     Form1 strip = ui.Show<Form1>();
                     ui.Do(() =>
                     {
-                        Assert.Empty(strip.INI_INFO.WatchList);
+                        Assert.Empty(strip.upd.WatchList);
                         Assert.Null(strip.Font_Color);
                         Assert.Equal(Color.Black, Ui.Get<Label>(strip, "display_lable").ForeColor);
                     });
