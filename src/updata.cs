@@ -22,11 +22,9 @@ namespace stock
         public void updata_data(string code)  //添加股票数据
         {
             StockHttpClient http_data = new StockHttpClient();
-            Info info = new Info();
-            // The one-element array is overwritten with the caller's code before use.
-            string[] stock_code = new string[] { "sh000000" };
-            stock_code[0] = code;
-            bool sh_jud=false;
+            Info info;
+            string[] stock_code = new string[] { code };
+            bool in_list=false;
             if (WatchList == null)
                 return;
             // A linear scan by G_CODE prevents duplicates. Codes compare exactly, so a different
@@ -36,11 +34,11 @@ namespace stock
                 info = WatchList[i];
                 if (info.G_CODE == code) 
                 {
-                    sh_jud = true;
+                    in_list = true;
                     break;
                 }
             }
-            if (!sh_jud) 
+            if (!in_list) 
             { 
                 // Nothing is added when the fetch or parse fails, because Get_http_stock then
                 // returns null.
