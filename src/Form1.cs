@@ -45,19 +45,19 @@ namespace stock
                                                 "4.鼠标悬停“◆”，可查看详细信息",
                                                 ToolTipIcon.None);
            
-            //1.调用ini方法读取数据
+            //调用ini方法读取数据
             ini ini_file = new ini();
             List<Info> LIST = ini_file.read_ini_file();
             // If the file gives nothing back, WatchList is left at the default from updata.
             if (LIST != null)
             {
-                upd.WatchList = ini_file.read_ini_file();
+                upd.WatchList = LIST;
             }
             // Index 0 is the default colour, 1 is the colour used at the upper limit and 2 the
             // colour used at the lower limit. This order matches what ShowDesktop copies into
             // Form2.
             Font_Color = ini_file.read_color_ini_file();
-            //10.启动刷新计时器
+            //启动刷新计时器
             reflash_timer_main.Enabled = true;
         }//End
 
@@ -294,8 +294,8 @@ namespace stock
                             this.show_toolTip1.SetToolTip(this.click_label1, tip);
                         }// if (check_info[now_num] != null)
                         // This advances to the next share after the current one has been drawn.
-                        // The next refresh shows the next checked share, and line 181 wraps the
-                        // index back to the start.
+                        // The next refresh shows the next checked share, and the check above wraps
+                        // the index back to the start.
                         now_num++;
                     }// if (upd.Once_Flash_Act())
                     
