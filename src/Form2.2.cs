@@ -242,7 +242,7 @@ namespace stock
             this.set_top_price.Resizable = System.Windows.Forms.DataGridViewTriState.False;
             this.set_top_price.ToolTipText = "输入期望价格";
             this.set_top_price.Width = 80;
-            this.set_top_price.DataGridView.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView1_CellValueChanged);
+            this.dataGridView1.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView1_CellValueChanged);
             // 
             // set_base_price
             // 

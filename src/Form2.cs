@@ -154,9 +154,9 @@ namespace stock
                 // Only the delete column's buttons carry the text "删除", because
                 // UseColumnTextForButtonValue is set. Clicks on headers (row -1) or on empty cells
                 // throw, and the catch ignores them.
-                String sIndex = this.dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString();
+                String cell_text = this.dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString();
 
-                if (sIndex == "删除")
+                if (cell_text == "删除")
                 {
                     // Remove from the list before rebinding, so the grid and the ini file both
                     // drop the row. The binding source holds the same list and moves its position
@@ -433,7 +433,7 @@ namespace stock
 
         private void textBox1_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == Convert.ToChar(13))
+            if (e.KeyChar == (char)Keys.Enter)
             {
                 this.button1_Click(sender, e);
                 e.Handled = true;

@@ -63,7 +63,7 @@ namespace stock
                System.IO.File.SetAttributes(strFilePath, FileAttributes.Hidden);
             }
             catch (Exception e)
-            { MessageBox.Show(e.Message.ToString()); }
+            { MessageBox.Show(e.Message); }
            
         }
 
@@ -153,7 +153,7 @@ namespace stock
                 System.IO.File.SetAttributes(colorFilePath, FileAttributes.Hidden);
             }
             catch (Exception e)
-            { MessageBox.Show(e.Message.ToString()); }
+            { MessageBox.Show(e.Message); }
 
         }
         public Color[] read_color_ini_file()         //读文件
